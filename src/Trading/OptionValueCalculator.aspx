@@ -1,0 +1,2 @@
+<%@ Page Language="C#" CodeFile="OptionValueCalculator.aspx.cs" Inherits="OptionValueCalculator" %>
+<!-- #include file="OptionValueCalculator.inc" -->
