@@ -44,7 +44,7 @@ public partial class OptionValueCalculator : BasePage
         {
             double dblSpotPrice = Convert.ToDouble(txtSpotPrice.Value.Trim());
             double dblStrikePrice = Convert.ToDouble(txtStrikePrice.Value.Trim());
-            double dblInterestRate = 0, dblDvedaneYield = 0, dblMarketValue = 0;
+            double dblInterestRate = 0, dblDividendYield = 0, dblMarketValue = 0;
             double dblDaysUntilExpiration = Convert.ToDouble(txtDaysUntilExpiration.Value.Trim());
             int iCallOrPut, iAmerOrEuro;
             double dblVolatility = 0;
@@ -55,9 +55,9 @@ public partial class OptionValueCalculator : BasePage
                 dblInterestRate = 0;
 
             if (txtDividendYield.Value.Trim().Length > 0)
-                dblDvedaneYield = Convert.ToDouble(txtDividendYield.Value.Trim());
+                dblDividendYield = Convert.ToDouble(txtDividendYield.Value.Trim());
             else
-                dblDvedaneYield = 0;
+                dblDividendYield = 0;
 
             if (rdbCall.Checked)
                 iCallOrPut = 0;
@@ -80,7 +80,7 @@ public partial class OptionValueCalculator : BasePage
 
             OptionCalc objOptionCalc = new OptionCalc();
             string[] strdata = objOptionCalc.CalculateOptionPrice(dblSpotPrice, dblStrikePrice, dblInterestRate, dblDaysUntilExpiration,
-                 dblVolatility, dblDvedaneYield, iCallOrPut, iAmerOrEuro);
+                 dblVolatility, dblDividendYield, iCallOrPut, iAmerOrEuro);
             if (strdata != null)
             {
                 divTheoCall.InnerText = strdata[0];
@@ -96,7 +96,7 @@ public partial class OptionValueCalculator : BasePage
                 divRhoCall.InnerText = strdata[10];
                 divRhoPut.InnerText = strdata[11];
                 txtInterestRate.Value = dblInterestRate.ToString().Trim();
-                txtDividendYield.Value = dblDvedaneYield.ToString().Trim();
+                txtDividendYield.Value = dblDividendYield.ToString().Trim();
             }
             txtMarketValue.Value = Convert.ToDouble(strdata[12]).ToString("#0.0000");
         }
