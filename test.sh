@@ -21,11 +21,11 @@ check "European: put" 'divTheoPut">5\.57'
 check "European: gamma" 'divGammaCall">0\.0188'
 check "European: market value" 'MarketValue" type="text" value="5\.57'
 check "European: dividend" 'DividendYield" type="text" value="0"'
-calc 100 rdbUSD
+calc 100 rdbAmerican
 check "American: put" 'divTheoPut">6\.0[89]'
 rm -rf src/App_Data
 open
-calc "" rdbUSD
+calc "" rdbAmerican
 check "Mistake: no results" 'divTheoPut"></div>'
 page=$(cat src/App_Data/ErrorLog.txt)
 check "Mistake: logged" btnCalculate_Click

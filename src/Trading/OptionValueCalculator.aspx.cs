@@ -33,7 +33,7 @@ public partial class OptionValueCalculator : BasePage
         if (this.Page.IsPostBack == false)
         {
             rdbCall.Checked = true;
-            rdbUSD.Checked = true;
+            rdbAmerican.Checked = true;
             txtSpotPrice.Focus();
         }
     }
@@ -63,7 +63,7 @@ public partial class OptionValueCalculator : BasePage
                 iCallOrPut = 0;
             else
                 iCallOrPut = 1;
-            if (rdbUSD.Checked)
+            if (rdbAmerican.Checked)
                 iAmerOrEuro = 0;
             else
                 iAmerOrEuro = 1;
