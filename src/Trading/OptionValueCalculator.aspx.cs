@@ -13,8 +13,6 @@ using FT.TradingBL.BusinessObject;
 using FTWebControl;
 using FT;
 using System.Net.Mail;
-using System.Web.UI.WebControls;
-using System.Web.UI;
 using System.Web.Profile;
 using System.Web.SessionState;
 using lib = OPTIONCALCLib;
