@@ -108,17 +108,15 @@ public partial class OptionValueCalculator : BasePage
                                                             double dblVolatility, double dblDividendYield, double dblMarketValue, int intCallOrPut, int intAmerOrEuro)
     {
         string strRes;
-        char col;
         lib.OptionCalculator oOptCal;
         string[] strarrOptionValue;
         try
         {
 
-            col = Convert.ToChar("|");
             oOptCal = new lib.OptionCalculator();
             strRes = oOptCal.CalculateOptionPrice(dblSpotPrice, dblStrikePrice, dblInterestRate, dblDaysUntilExpiration, dblVolatility,
                                                           dblDividendYield, dblMarketValue, intCallOrPut, intAmerOrEuro);
-            strarrOptionValue = strRes.Split(col);
+            strarrOptionValue = strRes.Split('|');
         }
         catch (Exception ex)
         {
